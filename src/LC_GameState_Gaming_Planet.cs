@@ -207,7 +207,7 @@ public class LC_GameState_Gaming_Planet : LC_StateBase
         {
             _UpdateControll(fCurrentTime);
 
-            _UpdateGameLogic(fCurrentTime);
+            _UpdateGameLogic(fDeltaTime);
         }       
         return StateProcessResult.PROCESS_CANFINISH;
     }

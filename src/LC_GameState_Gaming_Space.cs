@@ -30,12 +30,14 @@ public class LC_GameState_Gaming_Space : LC_StateBase
     #region  继承方法
     public override void Init()
     {       
-            m_iStateType = (int)LC_StateFactory.StateType.StateType_Gaming_Space;
+            m_iStateType = (int)LC_StateFactory.StateType.StateType_Game_Gaming_Space;
     }
     
     public override void StateStart(LC_StateMachineBase kStateMachine, float fCurrentTime, float fDeltaTime)
     {
         base.StateStart(kStateMachine, fCurrentTime, fDeltaTime);
+
+        SpaceConfig.InitConfig(GameConfig.m_CurrenetConfigKey);
 
         UI_Manager.Instance.HideAllUI(string.Empty);
 
@@ -190,7 +192,7 @@ public class LC_GameState_Gaming_Space : LC_StateBase
         {
             _UpdateControll(fCurrentTime);
 
-            _UpdateGameLogic(fCurrentTime);
+            _UpdateGameLogic(fDeltaTime);
         }
         return StateProcessResult.PROCESS_CANFINISH;
     }

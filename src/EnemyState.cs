@@ -1,0 +1,5 @@
+public enum EnemyState
+{
+    Normal,
+    CanEat,
+}

@@ -1,0 +1,10 @@
+public class LC_JumpGamePlayer : LC_GamePlayerBase
+{
+    public int m_Score = 0;
+
+    public int m_MaxScore
+    {
+        get { return JumpConfig.m_JumpMaxScore; }
+        set { JumpConfig.m_JumpMaxScore = value; }
+    }
+}

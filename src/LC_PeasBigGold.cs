@@ -1,0 +1,3 @@
+public class LC_PeasBigGold : LC_PeasGoldBase
+{
+}

@@ -1,0 +1,8 @@
+public enum MoveDirection
+{
+    None,
+    Left,
+    Right,
+    Up,
+    Down,
+}

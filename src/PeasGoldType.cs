@@ -1,0 +1,6 @@
+public enum PeasGoldType
+{
+    None,
+    LittleGold,
+    BigGold,
+}

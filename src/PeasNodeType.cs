@@ -1,0 +1,7 @@
+public enum PeasNodeType
+{
+    None,
+    Obstacle,
+    LittleGold,
+    BigGold,
+}

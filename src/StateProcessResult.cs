@@ -1,0 +1,5 @@
+public enum StateProcessResult
+{
+    PROCESS_CANFINISH,
+    PROCESS_CONTINUE,
+}
