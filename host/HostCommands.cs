@@ -124,12 +124,16 @@ public class HostCommands
             Print(root.transform, 1);
     }
 
+    /// <summary>Prints the tree; more than eight same-named siblings (the oval's markers, a maze's gold) print as one count.</summary>
     private void Print(Transform t, int depth)
     {
         _out.WriteLine(new string(' ', depth * 2) + t.name + " " + t.localPosition);
-        var children = Enumerable.Range(0, t.childCount).Select(t.GetChild).Where(c => c.gameObject.activeSelf).ToList();
-        foreach (var child in children.Take(24)) Print(child, depth + 1);
-        if (children.Count > 24) _out.WriteLine(new string(' ', depth * 2 + 2) + "... " + (children.Count - 24) + " more");
+        var children = Enumerable.Range(0, t.childCount).Select(t.GetChild).Where(c => c.gameObject.activeSelf);
+        foreach (var group in children.GroupBy(c => c.name))
+        {
+            if (group.Count() > 8) _out.WriteLine(new string(' ', depth * 2 + 2) + group.Key + " x" + group.Count());
+            else foreach (var child in group) Print(child, depth + 1);
+        }
     }
 
     private static string Path(Transform t, Transform top) => t == top ? "" : (t.parent == top ? "" : Path(t.parent, top) + "/") + t.name;
