@@ -17,6 +17,7 @@ public static class HostScene
         flag.transform.SetParent(spaceNode);
         flag.SetActive(false);
         new GameObject("UICamera", typeof(Camera));
+        new GameObject("PeasRoot", typeof(RectTransform));
         float[][] paths =
         {
             new float[] { -640, 300, -200, 0, 200, -200, 640, -300 },
