@@ -1,3 +1,7 @@
+/*-------------------------------------------//
+ * 类名    ：LC_JumpGamePlayer
+ * 功能说明：跳一跳玩家：分数与最高分
+//-------------------------------------------*/
 public class LC_JumpGamePlayer : LC_GamePlayerBase
 {
     public int m_Score = 0;
