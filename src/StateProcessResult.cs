@@ -1,5 +1,4 @@
 public enum StateProcessResult
 {
     PROCESS_CANFINISH,
-    PROCESS_CONTINUE,
 }

@@ -68,18 +68,6 @@ public class UI_Manager
         HideAllUI(string.Empty);
     }
 
-    public T GetOpenUI<T>() where T : UI_Base
-    {
-        foreach (var ui in m_OpenUIList)
-        {
-            if (ui is T)
-            {
-                return ui as T;
-            }
-        }
-        return null;
-    }
-
     public void Update(float fCurrentTime)
     {
         m_OpenUIList.RemoveAll(u => u == null);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -25,7 +26,7 @@ public abstract class GameTest : IDisposable
 
     protected LC_StateFactory.StateType State => (LC_StateFactory.StateType)ClientAPP.Instance.m_kGameStateMachine.m_CurrentState.m_iStateType;
 
-    protected static T View<T>() where T : UI_Base => UI_Manager.Instance.GetOpenUI<T>();
+    protected static T View<T>() where T : UI_Base => UI_Manager.Instance.m_OpenUIList.OfType<T>().FirstOrDefault();
 
     /// <summary>Starts a game from the hub's button and waits out the loading view.</summary>
     protected void StartFromHub(Action<UI_CityView> button)

@@ -9,7 +9,6 @@ namespace UnityEngine
         internal static readonly List<GameObject> Objects = new List<GameObject>();
         internal static readonly List<AsyncOperation> Loads = new List<AsyncOperation>();
         private static readonly List<(Object obj, float at)> _destroys = new List<(Object, float)>();
-        public static int frameCount { get; private set; }
 
         internal static void Register(GameObject go) => Objects.Add(go);
         internal static void Unregister(GameObject go) => Objects.Remove(go);
@@ -20,7 +19,6 @@ namespace UnityEngine
             Time.unscaledDeltaTime = deltaTime;
             Time.deltaTime = deltaTime * Time.timeScale;
             Time.time += Time.deltaTime;
-            frameCount++;
             foreach (var go in Objects.ToArray())
             {
                 foreach (var c in go._components.ToArray())
@@ -53,7 +51,6 @@ namespace UnityEngine
             Input.Clear();
             Time.time = 0f;
             Time.timeScale = 1f;
-            frameCount = 0;
         }
     }
 }

@@ -20,6 +20,5 @@ namespace UnityEngine
         public static bool GetKeyUp(KeyCode key) => _up.Contains(key);
         public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0);
         public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0);
-        public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0);
     }
 }

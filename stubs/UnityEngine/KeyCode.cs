@@ -3,6 +3,6 @@ namespace UnityEngine
 {
     public enum KeyCode
     {
-        None, A, D, W, S, Space, Mouse0,
+        None, A, D, Space, Mouse0,
     }
 }

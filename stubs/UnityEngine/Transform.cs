@@ -40,7 +40,6 @@ namespace UnityEngine
                 return new Vector3(localScale.x * s.x, localScale.y * s.y, localScale.z * s.z);
             }
         }
-        public Vector3 eulerAngles => new Vector3(0, 0, angle);
 
         private static Vector3 Rotate(Vector3 v, float degrees)
         {
