@@ -65,10 +65,10 @@ public class LC_GameState_Gaming_Swing : LC_StateBase
         UT_EventDispatcher.Instance.RegisterEvent(UT_EventDispatcher.EVENT_ID.Player_Connect, _PlayerConnect);
         UT_EventDispatcher.Instance.RegisterEvent(UT_EventDispatcher.EVENT_ID.Player_Broken, _PlayerBroken);
         UT_EventDispatcher.Instance.RegisterEvent(UT_EventDispatcher.EVENT_ID.Player_Add_Buffer, _PlayerAddBuffer);
-        UT_EventDispatcher.Instance.RegisterEvent(UT_EventDispatcher.EVENT_ID.Player_Left_Down, _LeftDownOrUp);
-        UT_EventDispatcher.Instance.RegisterEvent(UT_EventDispatcher.EVENT_ID.Player_Left_Up, _LeftDownOrUp);
-        UT_EventDispatcher.Instance.RegisterEvent(UT_EventDispatcher.EVENT_ID.Player_Right_Down, _RightDownOrUp);
-        UT_EventDispatcher.Instance.RegisterEvent(UT_EventDispatcher.EVENT_ID.Player_Right_Up, _RightDownOrUp);
+        UT_EventDispatcher.Instance.RegisterEvent(UT_EventDispatcher.EVENT_ID.Player_Left_Down, _LeftDownHandler);
+        UT_EventDispatcher.Instance.RegisterEvent(UT_EventDispatcher.EVENT_ID.Player_Left_Up, _LeftUpHandler);
+        UT_EventDispatcher.Instance.RegisterEvent(UT_EventDispatcher.EVENT_ID.Player_Right_Down, _RightDownHandler);
+        UT_EventDispatcher.Instance.RegisterEvent(UT_EventDispatcher.EVENT_ID.Player_Right_Up, _RightUpHandler);
     }
 
     public override void StateEnd(LC_StateMachineBase kStateMachine, float fCurrentTime, float fDeltaTime)
@@ -81,10 +81,10 @@ public class LC_GameState_Gaming_Swing : LC_StateBase
         UT_EventDispatcher.Instance.UnRegisterEvent(UT_EventDispatcher.EVENT_ID.Player_Connect, _PlayerConnect);
         UT_EventDispatcher.Instance.UnRegisterEvent(UT_EventDispatcher.EVENT_ID.Player_Broken, _PlayerBroken);
         UT_EventDispatcher.Instance.UnRegisterEvent(UT_EventDispatcher.EVENT_ID.Player_Add_Buffer, _PlayerAddBuffer);
-        UT_EventDispatcher.Instance.UnRegisterEvent(UT_EventDispatcher.EVENT_ID.Player_Left_Down, _LeftDownOrUp);
-        UT_EventDispatcher.Instance.UnRegisterEvent(UT_EventDispatcher.EVENT_ID.Player_Left_Up, _LeftDownOrUp);
-        UT_EventDispatcher.Instance.UnRegisterEvent(UT_EventDispatcher.EVENT_ID.Player_Right_Down, _RightDownOrUp);
-        UT_EventDispatcher.Instance.UnRegisterEvent(UT_EventDispatcher.EVENT_ID.Player_Right_Up, _RightDownOrUp);
+        UT_EventDispatcher.Instance.UnRegisterEvent(UT_EventDispatcher.EVENT_ID.Player_Left_Down, _LeftDownHandler);
+        UT_EventDispatcher.Instance.UnRegisterEvent(UT_EventDispatcher.EVENT_ID.Player_Left_Up, _LeftUpHandler);
+        UT_EventDispatcher.Instance.UnRegisterEvent(UT_EventDispatcher.EVENT_ID.Player_Right_Down, _RightDownHandler);
+        UT_EventDispatcher.Instance.UnRegisterEvent(UT_EventDispatcher.EVENT_ID.Player_Right_Up, _RightUpHandler);
 
         GameObject.Destroy(_Root);
         ClientAPP.Instance.m_kGamePlayer.DestoryVisibleData();
@@ -236,15 +236,27 @@ public class LC_GameState_Gaming_Swing : LC_StateBase
         return false;
     }
 
-    private bool _LeftDownOrUp(object _object)
+    private bool _LeftDownHandler(object _object)
     {
-        _LeftDown = !_LeftDown;
+        _LeftDown = true;
         return false;
     }
 
-    private bool _RightDownOrUp(object _object)
+    private bool _LeftUpHandler(object _object)
     {
-        _RightDown = !_RightDown;
+        _LeftDown = false;
+        return false;
+    }
+
+    private bool _RightDownHandler(object _object)
+    {
+        _RightDown = true;
+        return false;
+    }
+
+    private bool _RightUpHandler(object _object)
+    {
+        _RightDown = false;
         return false;
     }
 
