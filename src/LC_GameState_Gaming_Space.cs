@@ -17,6 +17,8 @@ public class LC_GameState_Gaming_Space : LC_StateBase
         get { return _IsInPause; }
     }
 
+    private bool _IsBegin = false;
+
     public LC_SpaceGamePlayer m_GamePlayer = null;
 
     private Transform _PlayNode = null;
@@ -84,6 +86,8 @@ public class LC_GameState_Gaming_Space : LC_StateBase
         // The game starts paused and only runs after Game_Begin. timeScale is reset to 1 because a
         // pause in an earlier session may have left it at 0.
         _IsInPause = true;
+
+        _IsBegin = false;
 
         Time.timeScale = 1;
 
@@ -245,7 +249,7 @@ public class LC_GameState_Gaming_Space : LC_StateBase
 
     private bool _GamePlayOrPause(object _object)
     {
-        if (ClientAPP.Instance.m_kGamePlayer == null)
+        if (ClientAPP.Instance.m_kGamePlayer == null || !_IsBegin)
         {
             return false;
         }
@@ -300,6 +304,8 @@ public class LC_GameState_Gaming_Space : LC_StateBase
         }
 
         _IsInPause = false;
+
+        _IsBegin = true;
 
         UT_AudioManager.Instance.Play(UT_AudioManager.AudioChannelType.ACT_DEFAULT,"space_play");
 

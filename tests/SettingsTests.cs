@@ -34,6 +34,18 @@ public class SettingsTests : GameTest
     }
 
     [Fact]
+    public void SettingsOpenedAndClosedBeforeStartLeaveTheGameWaiting()
+    {
+        Frames(300);
+        View<UI_SpaceSettingView>().OnBtnExitClick();
+        Frames(300);
+        Assert.Empty(LC_SpaceEnemyManager.Instance.m_EnemyList);
+        View<UI_SpaceGamingView>().OnBtnStartClick();
+        Frames(300);
+        Assert.NotEmpty(LC_SpaceEnemyManager.Instance.m_EnemyList);
+    }
+
+    [Fact]
     public void SeventhProfileIsRefused()
     {
         for (int i = 0; i < 6; i++) Node.OnBtnAddConfig();
