@@ -20,9 +20,9 @@ public class LC_Helper
 
     public static void CleanNode(Transform node)
     {
-        while (node.childCount > 0)
+        for (int i = node.childCount - 1; i >= 0; i--)
         {
-            GameObject.Destroy(node.GetChild(0).gameObject);
+            GameObject.Destroy(node.GetChild(i).gameObject);
         }
     }
 
