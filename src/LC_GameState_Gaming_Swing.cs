@@ -16,6 +16,8 @@ public class LC_GameState_Gaming_Swing : LC_StateBase
 
     public List<Transform> m_CoinList = new List<Transform>();
 
+    private HashSet<Transform> _EatCoinList = new HashSet<Transform>();
+
     public List<Transform> m_FireBallList = new List<Transform>();
 
     private GameObject _Root = null;
@@ -47,6 +49,7 @@ public class LC_GameState_Gaming_Swing : LC_StateBase
         _NextCoinX = COIN_SPACE;
         _FireBallTime = 0f;
         m_CoinList.Clear();
+        _EatCoinList.Clear();
         m_FireBallList.Clear();
         _Root = new GameObject("SwingRoot");
 
@@ -113,7 +116,7 @@ public class LC_GameState_Gaming_Swing : LC_StateBase
         m_kGamePlayer.UpdateLogic(fDeltaTime);
         ClientAPP.Instance.m_MainCamera.OnUpdate(fDeltaTime);
 
-        _UpdateCoin(m_kGamePlayer.transform.position);
+        _UpdateCoin(fDeltaTime, m_kGamePlayer.transform.position);
         _UpdateFireBall(fDeltaTime, m_kGamePlayer.transform.position);
         if (m_kGamePlayer.transform.position.y < FALL_DEAD_HEIGHT)
         {
@@ -131,7 +134,7 @@ public class LC_GameState_Gaming_Swing : LC_StateBase
         return t;
     }
 
-    private void _UpdateCoin(Vector3 playerPos)
+    private void _UpdateCoin(float fDeltaTime, Vector3 playerPos)
     {
         while (_NextCoinX < playerPos.x + SwingConfig.SWING_NEED_CREATE_COIN_DISTANCE)
         {
@@ -140,9 +143,19 @@ public class LC_GameState_Gaming_Swing : LC_StateBase
         }
         foreach (var coin in m_CoinList.ToArray())
         {
-            float distance = Vector3.Distance(coin.position, playerPos);
-            if (distance < m_kGamePlayer.GetEatRange())
+            // A coin within the eat range flies to the player and is taken when it reaches it.
+            if (Vector3.Distance(coin.position, playerPos) < m_kGamePlayer.GetEatRange())
             {
+                _EatCoinList.Add(coin);
+            }
+            if (_EatCoinList.Contains(coin))
+            {
+                coin.position = Vector3.MoveTowards(coin.position, playerPos, SwingConfig.SWING_COIN_MOVE_SPEED * fDeltaTime);
+                if (Vector3.Distance(coin.position, playerPos) > SwingConfig.SWING_NEED_EAT_DESTROY_COIN_DISTANCE)
+                {
+                    continue;
+                }
+                _EatCoinList.Remove(coin);
                 m_kGamePlayer.m_Score += SwingConfig.SWING_ONE_COIN_SCORE;
                 if (LC_Helper.GetRRTure(SwingConfig.SWING_PROP_DROP_PROBABILITY))
                 {
