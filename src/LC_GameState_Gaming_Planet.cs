@@ -59,6 +59,8 @@ public class LC_GameState_Gaming_Planet : LC_StateBase
     private Transform _TargetPlanet = null;
 
     private bool _IsInPause = false;
+
+    private bool _IsGameOver = false;
 #endregion
 
     #region 继承方法
@@ -72,6 +74,8 @@ public class LC_GameState_Gaming_Planet : LC_StateBase
         base.StateStart(kStateMachine, fCurrentTime, fDeltaTime);
 
         _IsInPause = false;
+
+        _IsGameOver = false;
 
         UI_Manager.Instance.HideAllOpenUI();
 
@@ -202,13 +206,25 @@ public class LC_GameState_Gaming_Planet : LC_StateBase
     {
         base.StateProcess(kStateMachine, fCurrentTime, fDeltaTime, fStateProcessTime);
 
-        // While paused, both input and physics stop, so held-key forces also freeze.
+        // While paused, both input and physics stop, so held-key forces also freeze. Key releases
+        // are still seen, so a key let go during the pause is not held after it.
         if (!_IsInPause)
         {
             _UpdateControll(fCurrentTime);
 
             _UpdateGameLogic(fDeltaTime);
         }       
+        else
+        {
+            if (Input.GetKeyUp(KeyCode.A))
+            {
+                LeftUp(null);
+            }
+            if (Input.GetKeyUp(KeyCode.D))
+            {
+                RightUp(null);
+            }
+        }
         return StateProcessResult.PROCESS_CANFINISH;
     }
     #endregion 关键方法
@@ -443,6 +459,8 @@ public class LC_GameState_Gaming_Planet : LC_StateBase
         // Game over reuses the pause flag to stop physics and input.
         _IsInPause = true;
 
+        _IsGameOver = true;
+
         return false;
     }
     //游戏开始
@@ -506,11 +524,11 @@ public class LC_GameState_Gaming_Planet : LC_StateBase
     //游戏暂停与开始
     private bool _GamePlayOrPause(object _object)
     {
-        if(ClientAPP.Instance.m_kGamePlayer == null)
+        if(ClientAPP.Instance.m_kGamePlayer == null || _IsGameOver)
         {
             return false;
         }
-        // This is a plain toggle, so it also flips the flag that _GameOver set.
+        // A plain toggle; after game over it does nothing, so the flag that _GameOver set stays.
         _IsInPause = !_IsInPause;
 
         return false;

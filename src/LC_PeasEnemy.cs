@@ -116,6 +116,12 @@ public class LC_PeasEnemy : LC_LogicObjectBase
 
 		// Move first, then test contact, so the touch check uses this frame's position.
 		_UpdateMove(fCurrentTime);
+		PeasPlayNode currentPlayNode=GetCurrentPeasPlayNode(_All_Play_Nodes);
+		if(currentPlayNode!=null)
+		{
+			m_X=currentPlayNode.m_X;
+			m_Y=currentPlayNode.m_Y;
+		}
 		_UpdateTouch(fCurrentTime);
     }
 

@@ -63,8 +63,8 @@ public class LC_PeasEnemyManager
 	private void _UpdateEnemy(float dt)
 	{
 		// Index loop because an enemy can remove itself from this list inside UpdateLogic, and
-		// foreach would throw on that change.
-		for(int i=0;i<m_EnemyList.Count;i++)
+		// foreach would throw on that change. Last to first, so that removal skips no other enemy.
+		for(int i=m_EnemyList.Count-1;i>=0;i--)
 		{
 			var kEnemy=m_EnemyList[i];
 			kEnemy.UpdateLogic(dt);
@@ -180,6 +180,8 @@ public class LC_PeasEnemyManager
 		if (kGold != null)
 		{
 			kGold.Init();
+			kGold.m_X=_X;
+			kGold.m_Y=_Y;
 			kGold.SetAllPlayNode(_All_Play_Nodes);
 			m_EnemyList.Add(kGold);
 		}
