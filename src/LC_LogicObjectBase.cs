@@ -9,7 +9,7 @@ public class LC_LogicObjectBase : MonoBehaviour
     {
     }
 
-    public virtual void UpdateLogic(float fCurrentTime)
+    public virtual void UpdateLogic(float fDeltaTime)
     {
     }
 }

@@ -90,7 +90,7 @@ public class LC_PeasEnemy : LC_LogicObjectBase
        
     }
 
-    public override void UpdateLogic(float fCurrentTime)
+    public override void UpdateLogic(float fDeltaTime)
     {
       
 		if(ClientAPP.Instance.m_kGamePlayer==null)
@@ -99,7 +99,7 @@ public class LC_PeasEnemy : LC_LogicObjectBase
 		}
 
 
-		_TimeCount+=fCurrentTime;
+		_TimeCount+=fDeltaTime;
 
 		// Each time the timer passes PEAS_ENEMY_REFRESH_SPEED_TIME, speed grows by the factor (1 +
 		// ADD) and is capped at twice the base. With base 300 and add 0.1 that gives 300, 330, 363
@@ -115,19 +115,19 @@ public class LC_PeasEnemy : LC_LogicObjectBase
 
 
 		// Move first, then test contact, so the touch check uses this frame's position.
-		_UpdateMove(fCurrentTime);
+		_UpdateMove(fDeltaTime);
 		PeasPlayNode currentPlayNode=GetCurrentPeasPlayNode(_All_Play_Nodes);
 		if(currentPlayNode!=null)
 		{
 			m_X=currentPlayNode.m_X;
 			m_Y=currentPlayNode.m_Y;
 		}
-		_UpdateTouch(fCurrentTime);
+		_UpdateTouch(fDeltaTime);
     }
 
-	private void _UpdateTouch(float fCurrentTime)
+	private void _UpdateTouch(float fDeltaTime)
 	{
-		float distance=Vector2.Distance((Vector2)this.transform.localPosition,(Vector2)ClientAPP.Instance.m_kGamePlayer.transform.localPosition);
+		float distance=Vector2.Distance(this.transform.localPosition,ClientAPP.Instance.m_kGamePlayer.transform.localPosition);
 		// The contact radius of 30 is in the shared parent's local units. An enemy is eaten only
 		// when the player is powered up and the enemy is CanEat; every other combination ends the
 		// game.
@@ -182,7 +182,7 @@ public class LC_PeasEnemy : LC_LogicObjectBase
 	}
 
 
-    private void _UpdateMove(float fCurrentTime)
+    private void _UpdateMove(float fDeltaTime)
     {
 		if(_CurrentMoveDir==MoveDirection.None)
 		{
@@ -193,10 +193,10 @@ public class LC_PeasEnemy : LC_LogicObjectBase
 
 		switch(_CurrentMoveDir)
 		{
-			case MoveDirection.Left:_LeftMove(fCurrentTime);break;
-			case MoveDirection.Right:_RightMove(fCurrentTime);break;
-			case MoveDirection.Up:_UpMove(fCurrentTime);break;
-			case MoveDirection.Down:_DownMove(fCurrentTime);break;
+			case MoveDirection.Left:_LeftMove(fDeltaTime);break;
+			case MoveDirection.Right:_RightMove(fDeltaTime);break;
+			case MoveDirection.Up:_UpMove(fDeltaTime);break;
+			case MoveDirection.Down:_DownMove(fDeltaTime);break;
 		}
     }
 
@@ -206,7 +206,7 @@ public class LC_PeasEnemy : LC_LogicObjectBase
 	/// snaps to the center and clears the direction so a new one is picked next frame. At speed 300
 	/// and dt 0.02 the window is 6 units plus the tolerance.
 	/// </summary>
-	private void _LeftMove(float fCurrentTime)
+	private void _LeftMove(float fDeltaTime)
 	{
 		PeasPlayNode currentPlayNode=GetCurrentPeasPlayNode(_All_Play_Nodes);
 		if(currentPlayNode==null)
@@ -216,13 +216,13 @@ public class LC_PeasEnemy : LC_LogicObjectBase
 
 		_SpeedX=-_Speed;
 
-		float newX=this.transform.localPosition.x+_SpeedX*fCurrentTime;
+		float newX=this.transform.localPosition.x+_SpeedX*fDeltaTime;
 		float newY=this.transform.localPosition.y;
 
 
 		this.transform.localPosition=new Vector3(newX,newY,this.transform.localPosition.z);
 
-		if (Vector3.Distance(this.transform.localPosition, currentPlayNode.m_Position) <= _Speed*fCurrentTime+PeasConfig.POSTION_ERROR)
+		if (Vector3.Distance(this.transform.localPosition, currentPlayNode.m_Position) <= _Speed*fDeltaTime+PeasConfig.POSTION_ERROR)
 		{
 			PeasPlayNode leftTempNode=LC_Helper.GetPeasPlayNodeByXY(currentPlayNode.m_X-1,currentPlayNode.m_Y,_All_Play_Nodes);
 			//障碍物不能通过
@@ -235,7 +235,7 @@ public class LC_PeasEnemy : LC_LogicObjectBase
 		}
 	}
 
-	private void _RightMove(float fCurrentTime)
+	private void _RightMove(float fDeltaTime)
 	{
 		PeasPlayNode currentPlayNode=GetCurrentPeasPlayNode(_All_Play_Nodes);
 		if(currentPlayNode==null)
@@ -245,13 +245,13 @@ public class LC_PeasEnemy : LC_LogicObjectBase
 
 		_SpeedX=_Speed;
 
-		float newX=this.transform.localPosition.x+_SpeedX*fCurrentTime;
+		float newX=this.transform.localPosition.x+_SpeedX*fDeltaTime;
 		float newY=this.transform.localPosition.y;
 
 
 		this.transform.localPosition=new Vector3(newX,newY,this.transform.localPosition.z);
 
-		if (Vector3.Distance(this.transform.localPosition, currentPlayNode.m_Position) <= _Speed*fCurrentTime+PeasConfig.POSTION_ERROR)
+		if (Vector3.Distance(this.transform.localPosition, currentPlayNode.m_Position) <= _Speed*fDeltaTime+PeasConfig.POSTION_ERROR)
 		{
 			PeasPlayNode rightTempNode=LC_Helper.GetPeasPlayNodeByXY(currentPlayNode.m_X+1,currentPlayNode.m_Y,_All_Play_Nodes);
 			//障碍物不能通过
@@ -267,7 +267,7 @@ public class LC_PeasEnemy : LC_LogicObjectBase
 	/// <summary>
 	/// Grid Y grows downward: up means m_Y - 1 while local y increases.
 	/// </summary>
-	private void _UpMove(float fCurrentTime)
+	private void _UpMove(float fDeltaTime)
 	{
 		PeasPlayNode currentPlayNode=GetCurrentPeasPlayNode(_All_Play_Nodes);
 		if(currentPlayNode==null)
@@ -278,13 +278,13 @@ public class LC_PeasEnemy : LC_LogicObjectBase
 		_SpeedY=_Speed;
 
 		float newX=this.transform.localPosition.x;
-		float newY=this.transform.localPosition.y+_SpeedY*fCurrentTime;
+		float newY=this.transform.localPosition.y+_SpeedY*fDeltaTime;
 
 
 		this.transform.localPosition=new Vector3(newX,newY,this.transform.localPosition.z);
 
 
-		if (Vector3.Distance(this.transform.localPosition, currentPlayNode.m_Position) <= _Speed*fCurrentTime+PeasConfig.POSTION_ERROR)
+		if (Vector3.Distance(this.transform.localPosition, currentPlayNode.m_Position) <= _Speed*fDeltaTime+PeasConfig.POSTION_ERROR)
 		{
 			PeasPlayNode upTempNode=LC_Helper.GetPeasPlayNodeByXY(currentPlayNode.m_X,currentPlayNode.m_Y-1,_All_Play_Nodes);
 			//障碍物不能通过
@@ -300,7 +300,7 @@ public class LC_PeasEnemy : LC_LogicObjectBase
 	/// <summary>
 	/// Down means m_Y + 1 while local y decreases.
 	/// </summary>
-	private void _DownMove(float fCurrentTime)
+	private void _DownMove(float fDeltaTime)
 	{
 		PeasPlayNode currentPlayNode=GetCurrentPeasPlayNode(_All_Play_Nodes);
 		if(currentPlayNode==null)
@@ -311,12 +311,12 @@ public class LC_PeasEnemy : LC_LogicObjectBase
 		_SpeedY=-_Speed;
 
 		float newX=this.transform.localPosition.x;
-		float newY=this.transform.localPosition.y+_SpeedY*fCurrentTime;
+		float newY=this.transform.localPosition.y+_SpeedY*fDeltaTime;
 
 
 		this.transform.localPosition=new Vector3(newX,newY,this.transform.localPosition.z);
 
-		if (Vector3.Distance(this.transform.localPosition, currentPlayNode.m_Position) <= _Speed*fCurrentTime+PeasConfig.POSTION_ERROR)
+		if (Vector3.Distance(this.transform.localPosition, currentPlayNode.m_Position) <= _Speed*fDeltaTime+PeasConfig.POSTION_ERROR)
 		{
 			PeasPlayNode downTempNode=LC_Helper.GetPeasPlayNodeByXY(currentPlayNode.m_X,currentPlayNode.m_Y+1,_All_Play_Nodes);
 			//障碍物不能通过

@@ -99,13 +99,13 @@ public class LC_PeasEnemyManager
 		_CreateEnemyByCount(PeasConfig.PEAS_ENEMY_INIT_COUNT);
 	}
 
-	private void _CreateEnemyByCount(int _NeedDCount)//根据数量生成敌机
+	private void _CreateEnemyByCount(int _NeedCount)//根据数量生成敌机
 	{
 
 
 		// Grid coordinates range from 0 to MAX-1. A rejected cell decrements i so the slot is
-		// retried, and the loop ends only after _NeedDCount enemies are placed.
-		for(int i=0;i<_NeedDCount;i++)
+		// retried, and the loop ends only after _NeedCount enemies are placed.
+		for(int i=0;i<_NeedCount;i++)
 		{
 			int _XX=Random.Range(0,PeasConfig.X_MAX_COUNT);
 			int _YY=Random.Range(0,PeasConfig.Y_MAX_COUNT);
@@ -155,10 +155,7 @@ public class LC_PeasEnemyManager
 			return;
 		}
 
-		string name=string.Empty;
-
-		name="PeasMonster";
-		GameObject go=UT_PrefabPoolManager.Instance.Alloc(UT_PrefabPoolManager.PrefabType.PT_MODEL,name) as GameObject;
+		GameObject go=UT_PrefabPoolManager.Instance.Alloc(UT_PrefabPoolManager.PrefabType.PT_MODEL,"PeasMonster") as GameObject;
 		// Parented beside the player so node positions, enemies and the player share one local
 		// space.
 		go.transform.parent=_kPeasGamePlayer.transform.parent;
@@ -166,24 +163,24 @@ public class LC_PeasEnemyManager
 
 		// Any LC_PeasEnemy already on the pooled object is destroyed and a fresh one is added, so
 		// speed, timers and direction start from defaults.
-		LC_PeasEnemy kGold=go.GetComponent<LC_PeasEnemy>();
-		if(kGold!=null)
+		LC_PeasEnemy kEnemy=go.GetComponent<LC_PeasEnemy>();
+		if(kEnemy!=null)
 		{
-			GameObject.Destroy(kGold);
-			kGold=null;
+			GameObject.Destroy(kEnemy);
+			kEnemy=null;
 
 		}
 
-		kGold=go.AddComponent<LC_PeasEnemy>();
+		kEnemy=go.AddComponent<LC_PeasEnemy>();
 
 
-		if (kGold != null)
+		if (kEnemy != null)
 		{
-			kGold.Init();
-			kGold.m_X=_X;
-			kGold.m_Y=_Y;
-			kGold.SetAllPlayNode(_All_Play_Nodes);
-			m_EnemyList.Add(kGold);
+			kEnemy.Init();
+			kEnemy.m_X=_X;
+			kEnemy.m_Y=_Y;
+			kEnemy.SetAllPlayNode(_All_Play_Nodes);
+			m_EnemyList.Add(kEnemy);
 		}
 	}
 

@@ -42,7 +42,7 @@ public class LC_PeasGoldManager
 
 		_UpdateCreateGold(_dt);
 
-		_UpdateEatCold(_dt);
+		_UpdateEatGold(_dt);
 	}
 
 	public void InitGoldNode(List<PeasPlayNode> _All_Play_Nodes)
@@ -125,7 +125,7 @@ public class LC_PeasGoldManager
 		}
 	}
 
-	private void _UpdateEatCold(float _dt)
+	private void _UpdateEatGold(float _dt)
 	{
 		for(int i=0;i<m_GoldList.Count;i++)
 		{
