@@ -298,9 +298,9 @@ public class LC_GameState_Gaming_Planet : LC_StateBase
         
         Vector3 playerPos = new Vector3(m_kGamePlayer.transform.position.x, m_kGamePlayer.transform.position.y, 0);
 
-        Vector3 turgetPos = new Vector3(_TargetPlanet.transform.position.x, _TargetPlanet.transform.position.y, 0);
+        Vector3 targetPos = new Vector3(_TargetPlanet.transform.position.x, _TargetPlanet.transform.position.y, 0);
 
-        float distance = Vector3.Distance(turgetPos, playerPos);
+        float distance = Vector3.Distance(targetPos, playerPos);
 
         if (distance <= r)
         {
@@ -330,7 +330,7 @@ public class LC_GameState_Gaming_Planet : LC_StateBase
         }
     }
     //更新操作分==========================================================
-    private void _UpdateControll(float _dt)
+    private void _UpdateControll(float fCurrentTime)
     {
         // Keyboard A/D/Space call the same handlers as the touch events, passing null because
         // those handlers ignore their argument.

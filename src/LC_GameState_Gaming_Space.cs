@@ -73,11 +73,11 @@ public class LC_GameState_Gaming_Space : LC_StateBase
 
         UT_EventDispatcher.Instance.TriggerEvent(UT_EventDispatcher.EVENT_ID.Camera_Play_Effect, null);
 
-        // The marker template is a sibling of PlayRoot. It must be found before _TestShowOval,
+        // The marker template is a sibling of PlayRoot. It must be found before _ShowOval,
         // which clones it.
         _Flag_Image = _PlayNode.parent.Find("FlagOvalImage");
 
-        _TestShowOval();
+        _ShowOval();
 
         _InitCurvePath();
 
@@ -211,13 +211,13 @@ public class LC_GameState_Gaming_Space : LC_StateBase
             UT_EventDispatcher.Instance.TriggerEvent(UT_EventDispatcher.EVENT_ID.Space_Player_Energy_Wave, null);
         }
     }
-    private void _UpdateGameLogic(float fCurrentTime)
+    private void _UpdateGameLogic(float fDeltaTime)
     {
-        ClientAPP.Instance.m_kGamePlayer.UpdateLogic(fCurrentTime);
+        ClientAPP.Instance.m_kGamePlayer.UpdateLogic(fDeltaTime);
 
-        LC_SpaceBulletManager.Instance.OnUpdate(fCurrentTime);
+        LC_SpaceBulletManager.Instance.OnUpdate(fDeltaTime);
 
-        LC_SpaceEnemyManager.Instance.OnUpdate(fCurrentTime);
+        LC_SpaceEnemyManager.Instance.OnUpdate(fDeltaTime);
     }
 
     private bool _GameOver(object _object)
@@ -263,34 +263,30 @@ public class LC_GameState_Gaming_Space : LC_StateBase
         return false;
     }
 
-    private void _TestShowOval()
+    private void _ShowOval()
     {
-        float theta_a = SpaceConfig.SPACE_PLAYER_IN_OVAL_A;
-        float theta_b = SpaceConfig.SPACE_PLAYER_IN_OVAL_B;
+        float oval_a = SpaceConfig.SPACE_PLAYER_IN_OVAL_A;
+        float oval_b = SpaceConfig.SPACE_PLAYER_IN_OVAL_B;
 
-        float _x = -theta_a;
-        float x_end = -_x;
-
-        float num = 10f;
+        float step = 10f;
         // x accumulates in float steps of 10, so whether the last column exactly at +a is drawn
         // depends on rounding.
-        for (float x = _x; x <= x_end; x += num)
+        for (float x = -oval_a; x <= oval_a; x += step)
         {
-            float safe_x = x;
             // Upper half of the ellipse x²/a² + y²/b² = 1, mirrored below with -yA. Example: a =
             // 100, b = 50, step 10 gives x from -100 to 100, that is 21 columns and 42 markers,
             // with y = 0 at both ends.
-            float yA = Mathf.Sqrt(theta_b * theta_b - (theta_b * theta_b * x * x) / (theta_a * theta_a));
+            float yA = Mathf.Sqrt(oval_b * oval_b - (oval_b * oval_b * x * x) / (oval_a * oval_a));
             Transform Flag_image = GameObject.Instantiate(_Flag_Image);
             Flag_image.transform.parent = _PlayNode;
             Flag_image.transform.localScale = Vector3.one * 0.1f;
-            Flag_image.transform.localPosition = new Vector3(safe_x, yA, 0);
+            Flag_image.transform.localPosition = new Vector3(x, yA, 0);
             LC_Helper.SetActive(Flag_image.gameObject, true);
            
              Flag_image = GameObject.Instantiate(_Flag_Image);
             Flag_image.transform.parent = _PlayNode;
             Flag_image.transform.localScale = Vector3.one * 0.1f;
-            Flag_image.transform.localPosition = new Vector3(safe_x, -yA, 0);
+            Flag_image.transform.localPosition = new Vector3(x, -yA, 0);
             LC_Helper.SetActive(Flag_image.gameObject, true);
            
         }
@@ -313,13 +309,13 @@ public class LC_GameState_Gaming_Space : LC_StateBase
     }
 
     //=========操作监听==========
-    private bool Space_Player_Drag_Shoot(object one)
+    private bool Space_Player_Drag_Shoot(object _object)
     {
         if (m_GamePlayer == null)
         {
             return false;
         }
-        var pos = (Vector2)Input.mousePosition;
+        Vector2 pos;
         // Converts the screen touch into PlayRoot's local space, the same space as the player,
         // before shooting. This needs PlayRoot to be a RectTransform and the UI camera.
         RectTransformUtility.ScreenPointToLocalPointInRectangle(_PlayNode as RectTransform, Input.mousePosition, _UICamera, out pos);
@@ -329,13 +325,13 @@ public class LC_GameState_Gaming_Space : LC_StateBase
         return false;
     }
     //点击屏幕发射子弹
-    private bool Space_Player_Shoot(object one)
+    private bool Space_Player_Shoot(object _object)
     {
         if (m_GamePlayer == null)
         {
             return false;
         }
-        var pos = (Vector2)Input.mousePosition;
+        Vector2 pos;
         RectTransformUtility.ScreenPointToLocalPointInRectangle(_PlayNode as RectTransform, Input.mousePosition, _UICamera, out pos);
 
         m_GamePlayer.Shoot(pos);
@@ -343,7 +339,7 @@ public class LC_GameState_Gaming_Space : LC_StateBase
         return false;
     }
     //点击技能按钮放出能量波
-    private bool Space_Player_Energy_Wave(object one)
+    private bool Space_Player_Energy_Wave(object _object)
     {
         m_GamePlayer.EnergyWave();
 
@@ -351,7 +347,7 @@ public class LC_GameState_Gaming_Space : LC_StateBase
         return false;
     }
 
-    private bool Space_Player_Energy_Add(object one)
+    private bool Space_Player_Energy_Add(object _object)
     {
         if (m_GamePlayer == null)
         {
@@ -361,7 +357,7 @@ public class LC_GameState_Gaming_Space : LC_StateBase
         return false;
     }
     //增加分数
-    private bool Player_Add_Score(object one)
+    private bool Player_Add_Score(object _object)
     {
         if (m_GamePlayer == null)
         {
