@@ -285,8 +285,8 @@ public class SpaceGameSettingNode : MonoBehaviour
     public void OnBtnAddConfig()
     {
         // At most six profiles; a new one starts as a copy of the default under a fresh key.
-        var wavenum = GameConfig.m_SpaceConfigNameList.Count;
-        if(wavenum >= 6)
+        var configCount = GameConfig.m_SpaceConfigNameList.Count;
+        if(configCount >= 6)
         {
             UI_TipsManager.Instance.ShowGameTips("超过最多配置");
             return;

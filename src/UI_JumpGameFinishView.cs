@@ -23,7 +23,7 @@ public class UI_JumpGameFinishView : UI_Base
         m_TextAuthor.gameObject.SetActive(true);
         var player = ClientAPP.Instance.m_kGamePlayer as LC_JumpGamePlayer;
         // A best score is only raised here, never lowered.
-        m_TextScore.text = "Score：" + player.m_Score +string.Empty;
+        m_TextScore.text = "Score：" + player.m_Score;
         if(player.m_Score > player.m_MaxScore)
         {
             player.m_MaxScore = player.m_Score;
